@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Holds store links per platform; clicking the button currently does nothing.
+/// Holds store links per platform; a click opens the link of the store the game runs under.
 /// </summary>
 public class MoreGamesButtonPlatform : MonoBehaviour {
 
@@ -15,6 +15,17 @@ public class MoreGamesButtonPlatform : MonoBehaviour {
 	
 	void OnClick()
 	    {
-		
+		if (Application.platform == RuntimePlatform.IPhonePlayer)
+		{
+			Application.OpenURL(iTunesUrl);
+		}
+		else if (Application.installerName == "com.amazon.venezia")
+		{
+			Application.OpenURL(AmazonUrl);
+		}
+		else
+		{
+			Application.OpenURL(GooglePlayUrl);
+		}
 	}
 }

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class GameHud : CustomUnitySingleton<GameHud>
+{
+	public GameObject playerCar;
+	public Level currentLevel;
+}
