@@ -5,7 +5,7 @@ public class PanButtonCamera : MonoBehaviour {
 	public float speedDefault = 0.1f;
 	[Range(0,1)]public float speedDamp = 0.96f;
 	public float speedMultiply = 0.03f;
-	bool isPresed;
+	bool isPressed;
 	UICamera.MouseOrTouch currentTouch;
 	Vector2 touchPosition;
 	float speedX;
@@ -19,7 +19,7 @@ public class PanButtonCamera : MonoBehaviour {
 	/// </summary>
 	void OnPress( bool isDown )
 	{
-		isPresed = isDown;
+		isPressed = isDown;
 		if (isDown)
 		{
 			currentTouch = UICamera.currentTouch;
@@ -33,7 +33,7 @@ public class PanButtonCamera : MonoBehaviour {
 		// steps.
 		speedX *= speedDamp;
 		speedY *= speedDamp;
-		if (isPresed)
+		if (isPressed)
 		{
 			CustomUnitySingleton<CameraManager>.Instance.touchLookCam.HandleRotationMovement(sensitivity * (currentTouch.pos.x - touchPosition.x),
 			                                                                                       sensitivity * (currentTouch.pos.y - touchPosition.y));

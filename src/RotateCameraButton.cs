@@ -9,7 +9,7 @@ public class RotateCameraButton : MonoBehaviour
 	public float speedMultiply = 0.03f;
 	public Vector2 defaultSpeed = new Vector2(0.1f, 0.002f);
 	float directionSpin = 1;
-	bool isPresed;
+	bool isPressed;
 	UICamera.MouseOrTouch currentTouch;
 	Vector2 touchPosition;
 	float speedX;
@@ -22,7 +22,7 @@ public class RotateCameraButton : MonoBehaviour
 	}
 	void OnPress( bool isDown )
 	{
-		isPresed = isDown;
+		isPressed = isDown;
 		if (isDown)
 		{
 			currentTouch = UICamera.currentTouch;
@@ -38,7 +38,7 @@ public class RotateCameraButton : MonoBehaviour
 		speedY *= speedDamp;
 
 
-		if (isPresed)
+		if (isPressed)
 		{
 			cam.move(sensitivity.x * (currentTouch.pos.x - touchPosition.x),
 			         sensitivity.y * (currentTouch.pos.y - touchPosition.y));

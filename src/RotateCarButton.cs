@@ -7,7 +7,7 @@ public class RotateCarButton : MonoBehaviour
 	public float speedDefault = 0.6f;
 	[Range(0,1)]public float speedDamp = 0.96f;
 	public float speedMultiply = 0.03f;
-	bool isPresed;
+	bool isPressed;
 	UICamera.MouseOrTouch currentTouch;
 	Vector2 touchPosition;
 	float speed;
@@ -17,7 +17,7 @@ public class RotateCarButton : MonoBehaviour
 	}
 	void OnPress( bool isDown )
 	{
-		isPresed = isDown;
+		isPressed = isDown;
 		if (isDown)
 		{
 			currentTouch = UICamera.currentTouch;
@@ -30,7 +30,7 @@ public class RotateCarButton : MonoBehaviour
 	/// </summary>
 	void FixedUpdate () {
 		speed *= speedDamp;
-		if (isPresed)
+		if (isPressed)
 		{
 			// Negated so dragging right turns the car the opposite way around its up axis.
 			carTransform.Rotate(Vector3.up, -sensitivity * (currentTouch.pos.x - touchPosition.x));
