@@ -73,10 +73,9 @@ public class MinimapPanel : MonoBehaviour
 	}
 
 	Vector3 getCoordIconOnRadius(Vector3 objectPos, float radiusMax){
-		Vector3 playerPos = centerTransform.position;
 		// Offset runs from the target to the player, scaled to map units, then rotated into the
 		// car's heading frame.
-		Vector2 coord = new Vector2((playerPos.x - objectPos.x) * ratioPan, (centerTransform.position.z - objectPos.z) * ratioPan);
+		Vector2 coord = new Vector2((centerTransform.position.x - objectPos.x) * ratioPan, (centerTransform.position.z - objectPos.z) * ratioPan);
 		Vector2 rotatedCoord = new Vector2(coord.x * centerAngle.x - coord.y * centerAngle.y, coord.x * centerAngle.y + coord.y * centerAngle.x);
 		// Keeps the icon on or inside a circle of radiusMax while preserving its direction.
 		float length = Mathf.Clamp(rotatedCoord.magnitude, 0, radiusMax);
@@ -85,8 +84,7 @@ public class MinimapPanel : MonoBehaviour
 	}
 
 	Vector3 getCoordIconOnRect(Vector3 objectPos, Vector2 plimitIcons){
-		Vector3 playerPos = centerTransform.position;
-		Vector2 coord = new Vector2((playerPos.x - objectPos.x) * ratioPan, (centerTransform.position.z - objectPos.z) * ratioPan);
+		Vector2 coord = new Vector2((centerTransform.position.x - objectPos.x) * ratioPan, (centerTransform.position.z - objectPos.z) * ratioPan);
 		Vector2 rotatedCoord = new Vector2(coord.x * centerAngle.x - coord.y * centerAngle.y, coord.x * centerAngle.y + coord.y * centerAngle.x);
 		// Each axis is clamped on its own, so distant targets sit on the rectangle edge rather
 		// than on a circle.
